@@ -1,0 +1,32 @@
+using UnityEngine; 
+  
+[System.Serializable]
+public class AsparaFadeIn : MonoBehaviour {
+  public float fadeInfadeOutZ;
+  
+  public AsparaFadeIn(){
+  }
+  
+  public void asparafadeIn() {
+    enabled = true;
+  }
+  
+  public void Update() {
+    if (transform.position.z >= -25) {
+      float ufasparafadeInabblz = transform.position.z - fadeInfadeOutZ;
+      Vector3 ufasparafadeInabblY = transform.position;
+      ufasparafadeInabblY.z = ufasparafadeInabblz;
+      Vector3 ufasparafadeInabblx;
+      transform.position = ufasparafadeInabblx = ufasparafadeInabblY;
+    }
+    if (transform.position.z <= -25) {
+      // Reached on the same frame the move takes z to -25 or below, and on every frame after that
+      // until the load completes.
+      Application.LoadLevel("asparamain");
+    }
+  }
+  
+  public void Main() {
+    enabled = false;
+  }
+}
