@@ -1,0 +1,85 @@
+// A stand-in for the Unity engine, not Unity itself: vectors, rotations and random numbers.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public struct Vector3
+    {
+        public float x, y, z;
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
+        public static Vector3 up => new Vector3(0, 1, 0);
+
+        public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
+
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+        public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
+
+        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
+    }
+
+    public struct Quaternion
+    {
+        public float x, y, z, w;
+
+        public Quaternion(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
+
+        internal Quaternion normalized
+        {
+            get
+            {
+                float m = (float)Math.Sqrt(x * x + y * y + z * z + w * w);
+                return new Quaternion(x / m, y / m, z / m, w / m);
+            }
+        }
+
+        /// <summary>
+        /// Turns +z toward forward, keeping +y up: a pitch about x, then a turn about y.
+        /// </summary>
+        public static Quaternion LookRotation(Vector3 forward)
+        {
+            double yaw = Math.Atan2(forward.x, forward.z) / 2, pitch = -Math.Asin(forward.y / forward.magnitude) / 2;
+            return new Quaternion((float)(Math.Cos(yaw) * Math.Sin(pitch)), (float)(Math.Sin(yaw) * Math.Cos(pitch)),
+                (float)(-Math.Sin(yaw) * Math.Sin(pitch)), (float)(Math.Cos(yaw) * Math.Cos(pitch)));
+        }
+    }
+
+    public static class Random
+    {
+        static readonly System.Random numbers = new System.Random();
+
+        /// <summary>
+        /// The upper bound is excluded.
+        /// </summary>
+        public static int Range(int min, int max) => numbers.Next(min, max);
+
+        public static float Range(float min, float max) => min + (float)numbers.NextDouble() * (max - min);
+
+        /// <summary>
+        /// A uniformly random rotation.
+        /// </summary>
+        public static Quaternion rotation
+        {
+            get
+            {
+                double u = numbers.NextDouble(), a = 2 * Math.PI * numbers.NextDouble(), b = 2 * Math.PI * numbers.NextDouble();
+                double s = Math.Sqrt(1 - u), t = Math.Sqrt(u);
+                return new Quaternion((float)(s * Math.Sin(a)), (float)(s * Math.Cos(a)), (float)(t * Math.Sin(b)), (float)(t * Math.Cos(b)));
+            }
+        }
+    }
+}
