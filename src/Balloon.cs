@@ -1,0 +1,19 @@
+using UnityEngine; 
+  
+[System.Serializable]
+public class Balloon : MonoBehaviour {
+  
+  public Balloon(){
+  }
+  
+  /// <summary>
+  /// Called by name through SendMessage from the enemy collision handlers.
+  /// </summary>
+  public void BalloonHit() {
+    float balloonfory = Random.Range(100f, 200f);
+    GetComponent<Rigidbody>().AddForce(Vector3.up * balloonfory, ForceMode.Impulse);
+  }
+  
+  public void Main() {
+  }
+}
