@@ -7,6 +7,10 @@ public class Blood : MonoBehaviour {
   public Blood(){
   }
   
+  public void Start() {
+    StartCoroutine(BloodEFF());
+  }
+  
   /// <summary>
   /// Must be started as a coroutine. Started that way, it removes this object two seconds later.
   /// </summary>
