@@ -195,6 +195,7 @@ public class GameTests
         Load("uramain");
         var fade = Find("fade");
         for (int frame = 0; frame < 20000 && Count("instantiated bean") < 299; frame++) Frames(1);
+        // One frame more: a message from the generator reaches the fade after the fade's own Update.
         Frames(1);
         Assert.Equal(0, fade.transform.position.z);
         Assert.Equal(0, Find("bean(Clone)").transform.position.y);
