@@ -7,9 +7,10 @@ public class EnemyDemonMove : MonoBehaviour {
   public GameObject demonEffprefab = null;
   private Vector3 prev;
   private float life;
+  private bool dead;
   private Animation anim;
   
-  public EnemyDemonMove(){
+  public void Awake(){
     // Total time this creature can spend colliding with other creatures before it dies, 15 to 20
     // seconds.
     life = Random.Range(15f, 20f);
@@ -53,19 +54,18 @@ public class EnemyDemonMove : MonoBehaviour {
   /// </summary>
   public IEnumerator OnCollisionEnter(Collision collisionInfo) {
     if (collisionInfo.gameObject.tag == "Ball") {
-      // FindWithTag returns the first object with that tag, which is not necessarily the one that
-      // was hit.
-      GameObject.FindWithTag("Ball").SendMessage("BallHit");
+      collisionInfo.gameObject.SendMessage("BallHit");
     }
     if (collisionInfo.gameObject.tag == "Balloon") {
-      GameObject.FindWithTag("Balloon").SendMessage("BalloonHit");
+      collisionInfo.gameObject.SendMessage("BalloonHit");
     }
     if (collisionInfo.gameObject.tag == "Enemy") {
       GameObject.FindWithTag("SoundController").SendMessage("Voice");
       // OnCollisionEnter fires once per contact, so each bump costs only about one frame's time.
       // For example, with 0.016 per bump, 15 life lasts roughly 940 bumps.
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         // The creature is lifted to y = 2 so that the blood and the effect spawn there.
@@ -76,15 +76,14 @@ public class EnemyDemonMove : MonoBehaviour {
         anim.Play("Death");
         Instantiate(demonEffprefab, transform.position, transform.rotation);
         yield return new WaitForSeconds(1);
-        // A later collision during this one-second wait can run the death sequence again, because
-        // life stays at or below zero.
         Destroy(gameObject);
       }
     }
     if (collisionInfo.gameObject.tag == "EnemyGod") {
       GameObject.FindWithTag("SoundController").SendMessage("VoiceGod");
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         vec.y = xun;
@@ -100,7 +99,8 @@ public class EnemyDemonMove : MonoBehaviour {
     if (collisionInfo.gameObject.tag == "EnemyDemon") {
       GameObject.FindWithTag("SoundController").SendMessage("VoiceDemon");
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         vec.y = xun;

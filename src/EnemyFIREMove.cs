@@ -6,9 +6,10 @@ public class EnemyFIREMove : MonoBehaviour {
   public GameObject bloodPrefab = null;
   private Vector3 prev;
   private float life;
+  private bool dead;
   private Animation anim;
   
-  public EnemyFIREMove(){
+  public void Awake(){
     // Shorter life than the other creatures, 8 to 16 seconds of contact.
     life = Random.Range(8f, 16f);
   }
@@ -47,17 +48,17 @@ public class EnemyFIREMove : MonoBehaviour {
   /// </summary>
   public IEnumerator OnCollisionEnter(Collision collisionInfo) {
     if (collisionInfo.gameObject.tag == "Ball") {
-      // Messages the first object tagged Ball, which may not be the one that was hit.
-      GameObject.FindWithTag("Ball").SendMessage("BallHit");
+      collisionInfo.gameObject.SendMessage("BallHit");
     }
     if (collisionInfo.gameObject.tag == "Balloon") {
-      GameObject.FindWithTag("Balloon").SendMessage("BalloonHit");
+      collisionInfo.gameObject.SendMessage("BalloonHit");
     }
     if (collisionInfo.gameObject.tag == "Enemy") {
       GameObject.FindWithTag("SoundController").SendMessage("Voice");
       // Each contact subtracts one frame's deltaTime from life.
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         vec.y = xun;
@@ -67,15 +68,14 @@ public class EnemyFIREMove : MonoBehaviour {
         GameObject.FindWithTag("SoundController").SendMessage("Blood");
         anim.Play("Death");
         yield return new WaitForSeconds(1);
-        // While this wait runs, further collisions can repeat the death steps, because life stays
-        // at or below zero.
         Destroy(gameObject);
       }
     }
     if (collisionInfo.gameObject.tag == "EnemyGod") {
       GameObject.FindWithTag("SoundController").SendMessage("VoiceGod");
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         vec.y = xun;
@@ -90,7 +90,8 @@ public class EnemyFIREMove : MonoBehaviour {
     if (collisionInfo.gameObject.tag == "EnemyDemon") {
       GameObject.FindWithTag("SoundController").SendMessage("VoiceDemon");
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         vec.y = xun;

@@ -37,15 +37,13 @@ public class EnemyGenerator : MonoBehaviour {
       int fire = Random.Range(1, 100);
       int blood = Random.Range(1, 150);
       float x = Random.Range(-2f, 2f);
-      // This is used as the raw y of a quaternion, not as an angle in degrees.
+      // A turn in degrees about the vertical axis.
       float y = Random.Range(0f, 360f);
       float z = Random.Range(-2f, 2f);
       Vector3 pos = transform.position + new Vector3(x, 0, z);
       float gaku = y;
       Quaternion rot = transform.rotation;
-      // Writing a quaternion component directly leaves the rotation unnormalized. Unity normalizes
-      // it when it is assigned.
-      rot.y = gaku;
+      rot = Quaternion.Euler(0, gaku, 0);
       // This changes the generator's own rotation, and every spawn this tick uses it.
       transform.rotation = rot;
       if (type == 1) {

@@ -7,9 +7,10 @@ public class EnemyGodMove : MonoBehaviour {
   public GameObject godEffprefab = null;
   private Vector3 prev;
   private float life;
+  private bool dead;
   private Animation anim;
   
-  public EnemyGodMove(){
+  public void Awake(){
     // Seconds of accumulated contact before death, 15 to 20.
     life = Random.Range(15f, 20f);
   }
@@ -49,18 +50,17 @@ public class EnemyGodMove : MonoBehaviour {
   /// </summary>
   public IEnumerator OnCollisionEnter(Collision collisionInfo) {
     if (collisionInfo.gameObject.tag == "Ball") {
-      // Targets the first object found with the Ball tag, not necessarily the one in this
-      // collision.
-      GameObject.FindWithTag("Ball").SendMessage("BallHit");
+      collisionInfo.gameObject.SendMessage("BallHit");
     }
     if (collisionInfo.gameObject.tag == "Balloon") {
-      GameObject.FindWithTag("Balloon").SendMessage("BalloonHit");
+      collisionInfo.gameObject.SendMessage("BalloonHit");
     }
     if (collisionInfo.gameObject.tag == "Enemy") {
       GameObject.FindWithTag("SoundController").SendMessage("Voice");
       // Each contact costs one frame's deltaTime of life.
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         vec.y = xun;
@@ -71,15 +71,14 @@ public class EnemyGodMove : MonoBehaviour {
         anim.Play("Death");
         Instantiate(godEffprefab, transform.position, transform.rotation);
         yield return new WaitForSeconds(1);
-        // During this wait, new collisions can run the death steps again, because life is still at
-        // or below zero.
         Destroy(gameObject);
       }
     }
     if (collisionInfo.gameObject.tag == "EnemyGod") {
       GameObject.FindWithTag("SoundController").SendMessage("VoiceGod");
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         vec.y = xun;
@@ -95,7 +94,8 @@ public class EnemyGodMove : MonoBehaviour {
     if (collisionInfo.gameObject.tag == "EnemyDemon") {
       GameObject.FindWithTag("SoundController").SendMessage("VoiceDemon");
       life -= Time.deltaTime;
-      if (life <= 0) {
+      if (life <= 0 && !dead) {
+        dead = true;
         float xun = 2;
         Vector3 vec = transform.position;
         vec.y = xun;

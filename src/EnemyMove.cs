@@ -14,8 +14,11 @@ public class EnemyMove : MonoBehaviour
     //A private variable that stores the time that the enemy will live.
     private float life;
 
-    //A constructor that determines the time that the enemy will live.
-    public EnemyMove() { 
+    //A private variable that stores whether the enemy has died, so that it dies only once.
+    private bool dead;
+
+    //A function that is executed when the enemy is made, and determines the time that it will live.
+    public virtual void Awake() { 
 		// Each enemy gets between 1 and 15 seconds of life, but it is spent only while touching
 		// other creatures.
 		life = UnityEngine.Random.Range(1f,15f);
@@ -81,15 +84,13 @@ public class EnemyMove : MonoBehaviour
         //If you get hit by the ball ,call the ball's method.
         if (collisionInfo.gameObject.tag == "Ball")
         {
-            // FindWithTag returns the first object with that tag, which may not be the one that
-            // was hit.
-            GameObject.FindWithTag("Ball").SendMessage("BallHit");
+            collisionInfo.gameObject.SendMessage("BallHit");
         }
 
         //If you get hit by the balloon ,call the balloon's method.
         if (collisionInfo.gameObject.tag == "Balloon")
         {
-            GameObject.FindWithTag("Balloon").SendMessage("BalloonHit");
+            collisionInfo.gameObject.SendMessage("BalloonHit");
         }
 
         //If you get hit by "character", Transmit to the Sound Controller, the enemy is death and subtract the time of life from the journey time each.
@@ -102,7 +103,8 @@ public class EnemyMove : MonoBehaviour
             life -= Time.deltaTime;
 
 			//If the time you are alive runs out, delete it and generate blood.
-            if (life <= 0) {
+            if (life <= 0 && !dead) {
+                dead = true;
                 // The body is lifted to a height of 2 before the blood is spawned, so the blood
                 // appears at that height.
                 Vector3 pos = transform.position;
@@ -128,7 +130,8 @@ public class EnemyMove : MonoBehaviour
             life -= Time.deltaTime;
 
             //If the time you are alive runs out, delete it and generate blood.
-            if (life <= 0) {
+            if (life <= 0 && !dead) {
+                dead = true;
                 // This is the same death sequence as for an Enemy hit, but it follows the god
                 // voice.
                 Vector3 pos = transform.position;
@@ -152,7 +155,8 @@ public class EnemyMove : MonoBehaviour
             life -= Time.deltaTime;
 
             //If the time you are alive runs out, delete it and generate blood.
-            if (life <= 0) {
+            if (life <= 0 && !dead) {
+                dead = true;
                 // This is the same death sequence, but it follows the demon voice.
                 Vector3 pos = transform.position;
                 float y = pos.y = 2f;

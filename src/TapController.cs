@@ -66,8 +66,7 @@ public class TapController : MonoBehaviour
 
         //Instantiate the beans based from above when pressing the button over 1000 times.
         if(mameCount == 1000){
-            // The 0 to 360 value is later written into a quaternion component, not used as an
-            // angle.
+            // The 0 to 360 value is the bean's turn in degrees about the vertical axis.
             float randomPositionX = UnityEngine.Random.Range(-5f,5f),randomRotationY = UnityEngine.Random.Range(0f,360f),randomPositionZ = UnityEngine.Random.Range(-5f,5f);
             Vector3 pos = transform.position;
             // This moves the controller object itself to the random x and z, and the bean spawns
@@ -77,7 +76,7 @@ public class TapController : MonoBehaviour
             float z = pos.z = randomPositionZ;
             transform.position = pos;
             Quaternion rot = transform.rotation;
-            float r = rot.y = randomRotationY;
+            rot = Quaternion.Euler(0, randomRotationY, 0);
             transform.rotation = rot;
             Instantiate(mameprefab, this.transform.position, this.transform.rotation);
             mameCount = 0;

@@ -125,6 +125,8 @@ public class GameTests
                     other.transform.position = creature.transform.position;
                     Frames(1);
                 }
+                // Even the shortest life, one second, lasts 50 bumps of one frame each.
+                Assert.True(bumps >= 50, kind + " died at once");
                 Assert.Equal(bumps, Count("played voice"));
                 Assert.Equal(bumps, Count("played " + voice));
                 Assert.Equal(2, creature.transform.position.y);

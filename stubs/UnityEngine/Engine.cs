@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -24,6 +25,11 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         internal static readonly HashSet<string> pressed = new HashSet<string>();
         internal static string levelToLoad;
+
+        /// <summary>
+        /// True while a script's constructor runs, where Unity allows no calls to Random.
+        /// </summary>
+        internal static bool constructing;
 
         class Routine { public MonoBehaviour owner; public IEnumerator body; public double until; public long after; }
 
@@ -51,15 +57,43 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Puts objects into the level, and runs the Main() of each of their scripts at once.
+        /// Puts objects into the level, and runs the Awake() and Main() of each of their scripts at
+        /// once.
         /// </summary>
         public static void Place(params GameObject[] placed)
         {
             foreach (var o in placed)
             {
                 objects.Add(o);
-                foreach (var script in o.Scripts()) Call(script, "Main");
+                foreach (var script in o.Scripts())
+                {
+                    Call(script, "Awake");
+                    Call(script, "Main");
+                }
             }
+        }
+
+        /// <summary>
+        /// Makes a component through its constructor. As in Unity, an error there is logged, and the
+        /// component is kept with what the constructor set before it.
+        /// </summary>
+        internal static Component Make(Type type)
+        {
+            var component = (Component)RuntimeHelpers.GetUninitializedObject(type);
+            constructing = component is MonoBehaviour;
+            try
+            {
+                type.GetConstructor(Type.EmptyTypes).Invoke(component, null);
+            }
+            catch (TargetInvocationException e)
+            {
+                Log($"error in the constructor of {type.Name}: {e.InnerException.Message}");
+            }
+            finally
+            {
+                constructing = false;
+            }
+            return component;
         }
 
         /// <summary>

@@ -48,6 +48,17 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Angles in degrees: a turn about z, then about x, then about y.
+        /// </summary>
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            double a = x * Math.PI / 360, b = y * Math.PI / 360, c = z * Math.PI / 360;
+            double sx = Math.Sin(a), cx = Math.Cos(a), sy = Math.Sin(b), cy = Math.Cos(b), sz = Math.Sin(c), cz = Math.Cos(c);
+            return new Quaternion((float)(cy * sx * cz + sy * cx * sz), (float)(sy * cx * cz - cy * sx * sz),
+                (float)(cy * cx * sz - sy * sx * cz), (float)(cy * cx * cz + sy * sx * sz));
+        }
+
+        /// <summary>
         /// Turns +z toward forward, keeping +y up: a pitch about x, then a turn about y.
         /// </summary>
         public static Quaternion LookRotation(Vector3 forward)
@@ -60,7 +71,12 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random numbers = new System.Random();
+        static readonly System.Random generator = new System.Random();
+
+        static System.Random numbers => Engine.constructing
+            ? throw new InvalidOperationException("Random is not allowed to be called from a MonoBehaviour constructor, "
+                + "call it in Awake or Start instead.")
+            : generator;
 
         /// <summary>
         /// The upper bound is excluded.

@@ -24,7 +24,7 @@ namespace UnityEngine
             clone.transform.rotation = rotation;
             foreach (var component in original.components)
             {
-                var copy = (Component)Activator.CreateInstance(component.GetType());
+                var copy = Engine.Make(component.GetType());
                 foreach (var field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
                     field.SetValue(copy, field.GetValue(component));
                 clone.Add(copy);
@@ -56,7 +56,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            var component = new T();
+            var component = (T)Engine.Make(typeof(T));
             Add(component);
             return component;
         }
