@@ -42,8 +42,7 @@ public class EnemyGenerator : MonoBehaviour {
       float z = Random.Range(-2f, 2f);
       Vector3 pos = transform.position + new Vector3(x, 0, z);
       float gaku = y;
-      Quaternion rot = transform.rotation;
-      rot = Quaternion.Euler(0, gaku, 0);
+      Quaternion rot = Quaternion.Euler(0, gaku, 0);
       // This changes the generator's own rotation, and every spawn this tick uses it.
       transform.rotation = rot;
       if (type == 1) {

@@ -75,8 +75,7 @@ public class TapController : MonoBehaviour
             transform.position = pos;
             float z = pos.z = randomPositionZ;
             transform.position = pos;
-            Quaternion rot = transform.rotation;
-            rot = Quaternion.Euler(0, randomRotationY, 0);
+            Quaternion rot = Quaternion.Euler(0, randomRotationY, 0);
             transform.rotation = rot;
             Instantiate(mameprefab, this.transform.position, this.transform.rotation);
             mameCount = 0;
