@@ -13,11 +13,10 @@ public class AsparaFadeIn : MonoBehaviour {
   
   public void Update() {
     if (transform.position.z >= -25) {
-      float ufasparafadeInabblz = transform.position.z - fadeInfadeOutZ;
-      Vector3 ufasparafadeInabblY = transform.position;
-      ufasparafadeInabblY.z = ufasparafadeInabblz;
-      Vector3 ufasparafadeInabblx;
-      transform.position = ufasparafadeInabblx = ufasparafadeInabblY;
+      float newPositionZ = transform.position.z - fadeInfadeOutZ;
+      Vector3 pos = transform.position;
+      pos.z = newPositionZ;
+      transform.position = pos;
     }
     if (transform.position.z <= -25) {
       // Reached on the same frame the move takes z to -25 or below, and on every frame after that
