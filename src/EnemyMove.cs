@@ -108,7 +108,7 @@ public class EnemyMove : MonoBehaviour
                 // The body is lifted to a height of 2 before the blood is spawned, so the blood
                 // appears at that height.
                 Vector3 pos = transform.position;
-                float y = pos.y = 2f;
+                pos.y = 2f;
                 transform.position = pos;
                 // The blood uses the enemy's position and rotation after the lift.
                 Instantiate(bloodPrefab, this.transform.position, this.transform.rotation);
@@ -135,7 +135,7 @@ public class EnemyMove : MonoBehaviour
                 // This is the same death sequence as for an Enemy hit, but it follows the god
                 // voice.
                 Vector3 pos = transform.position;
-                float y = pos.y = 2f;
+                pos.y = 2f;
                 transform.position = pos;
                 Instantiate(bloodPrefab, this.transform.position, this.transform.rotation);
                 GameObject.FindWithTag("SoundController").SendMessage("Blood");
@@ -159,7 +159,7 @@ public class EnemyMove : MonoBehaviour
                 dead = true;
                 // This is the same death sequence, but it follows the demon voice.
                 Vector3 pos = transform.position;
-                float y = pos.y = 2f;
+                pos.y = 2f;
                 transform.position = pos;
                 Instantiate(bloodPrefab, this.transform.position, this.transform.rotation);
                 GameObject.FindWithTag("SoundController").SendMessage("Blood");

@@ -26,7 +26,7 @@ public class FadeIn : MonoBehaviour
             // The object moves toward negative z until it reaches -25.
             float newPositionZ = transform.position.z - fadeInfadeOutZ;
             Vector3 pos = transform.position;
-            float z = pos.z = newPositionZ;
+            pos.z = newPositionZ;
             transform.position = pos;
         }
 

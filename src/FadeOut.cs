@@ -19,7 +19,7 @@ public class FadeOut : MonoBehaviour
             // This is a step in units per frame and does not scale with frame time.
             float newPositionY = transform.position.y + fadeInfadeOutY;
             Vector3 pos = transform.position;
-            float y = pos.y = newPositionY;
+            pos.y = newPositionY;
             transform.position = pos;
         }
         //If the Y coordinate is over about 20units, destory this gameObject.

@@ -46,7 +46,7 @@ public class TapController : MonoBehaviour
             Vector3 pos = transform.position + new Vector3(randomPositionX, 0, randomPositionZ);
             Quaternion rot = transform.rotation;
             // This writes the raw y component of the quaternion, not an angle in degrees.
-            float r = rot.y = randomRotationY;
+            rot.y = randomRotationY;
             transform.rotation = rot;
             if(random == 1){
                 Instantiate (godprefab, pos, transform.rotation);
@@ -71,9 +71,9 @@ public class TapController : MonoBehaviour
             Vector3 pos = transform.position;
             // This moves the controller object itself to the random x and z, and the bean spawns
             // there.
-            float x = pos.x = randomPositionX;
+            pos.x = randomPositionX;
             transform.position = pos;
-            float z = pos.z = randomPositionZ;
+            pos.z = randomPositionZ;
             transform.position = pos;
             Quaternion rot = Quaternion.Euler(0, randomRotationY, 0);
             transform.rotation = rot;

@@ -23,7 +23,7 @@ public class UraFadeIn : MonoBehaviour
             // This is a step in units per frame and does not scale with frame time.
             float newPositionZ = transform.position.z - fadeInfadeOutZ;
             Vector3 pos = transform.position;
-            float z = pos.z = newPositionZ;
+            pos.z = newPositionZ;
             transform.position = pos;
         }
         //if the position of z has reached -25f, newly load the level.
