@@ -66,10 +66,9 @@ public class EnemyDemonMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
         // The creature is lifted to y = 2 so that the blood and the effect spawn there.
-        vec.y = xun;
+        vec.y = 2;
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
         GameObject.FindWithTag("SoundController").SendMessage("Blood");
@@ -84,9 +83,8 @@ public class EnemyDemonMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
-        vec.y = xun;
+        vec.y = 2;
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
         GameObject.FindWithTag("SoundController").SendMessage("Blood");
@@ -101,9 +99,8 @@ public class EnemyDemonMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
-        vec.y = xun;
+        vec.y = 2;
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
         GameObject.FindWithTag("SoundController").SendMessage("Blood");

@@ -59,9 +59,8 @@ public class EnemyFIREMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
-        vec.y = xun;
+        vec.y = 2;
         // The creature is raised to y = 2 before blood spawns at its position.
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
@@ -76,9 +75,8 @@ public class EnemyFIREMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
-        vec.y = xun;
+        vec.y = 2;
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
         GameObject.FindWithTag("SoundController").SendMessage("Blood");
@@ -92,9 +90,8 @@ public class EnemyFIREMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
-        vec.y = xun;
+        vec.y = 2;
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
         GameObject.FindWithTag("SoundController").SendMessage("Blood");

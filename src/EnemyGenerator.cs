@@ -41,8 +41,7 @@ public class EnemyGenerator : MonoBehaviour {
       float y = Random.Range(0f, 360f);
       float z = Random.Range(-2f, 2f);
       Vector3 pos = transform.position + new Vector3(x, 0, z);
-      float gaku = y;
-      Quaternion rot = Quaternion.Euler(0, gaku, 0);
+      Quaternion rot = Quaternion.Euler(0, y, 0);
       // This changes the generator's own rotation, and every spawn this tick uses it.
       transform.rotation = rot;
       if (type == 1) {

@@ -61,9 +61,8 @@ public class EnemyGodMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
-        vec.y = xun;
+        vec.y = 2;
         // Lifting to y = 2 places the blood and effect at that height.
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
@@ -79,9 +78,8 @@ public class EnemyGodMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
-        vec.y = xun;
+        vec.y = 2;
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
         GameObject.FindWithTag("SoundController").SendMessage("Blood");
@@ -96,9 +94,8 @@ public class EnemyGodMove : MonoBehaviour {
       life -= Time.deltaTime;
       if (life <= 0 && !dead) {
         dead = true;
-        float xun = 2;
         Vector3 vec = transform.position;
-        vec.y = xun;
+        vec.y = 2;
         transform.position = vec;
         Instantiate(bloodPrefab, transform.position, transform.rotation);
         GameObject.FindWithTag("SoundController").SendMessage("Blood");
