@@ -4,9 +4,6 @@ using UnityEngine;
 public class AsparaFadeIn : MonoBehaviour {
   public float fadeInfadeOutZ;
   
-  public AsparaFadeIn(){
-  }
-  
   public void asparafadeIn() {
     enabled = true;
   }

@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Asparamove : MonoBehaviour {
   
-  public Asparamove(){
-  }
-  
   public void Start() {
     Animation anim = GetComponent<Animation>();
     // A very low speed stretches the birth animation. At 0.01 a one-second clip takes 100 seconds.

@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Ball : MonoBehaviour {
   
-  public Ball(){
-  }
-  
   /// <summary>
   /// Called by name through SendMessage from the enemy collision handlers.
   /// </summary>

@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Balloon : MonoBehaviour {
   
-  public Balloon(){
-  }
-  
   /// <summary>
   /// Called by name through SendMessage from the enemy collision handlers.
   /// </summary>

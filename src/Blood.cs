@@ -4,9 +4,6 @@ using System.Collections;
 [System.Serializable]
 public class Blood : MonoBehaviour {
   
-  public Blood(){
-  }
-  
   public void Start() {
     StartCoroutine(BloodEFF());
   }

@@ -4,9 +4,6 @@ using System.Collections;
 [System.Serializable]
 public class CiController : MonoBehaviour {
   
-  public CiController(){
-  }
-  
   /// <summary>
   /// Unity runs an IEnumerator Start as a coroutine, so the scene changes four seconds after load.
   /// </summary>

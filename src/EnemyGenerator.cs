@@ -22,9 +22,6 @@ public class EnemyGenerator : MonoBehaviour {
   public GameObject enemyFBLOODprefab = null;
   private float timer;
   
-  public EnemyGenerator(){
-  }
-  
   public void Start() {
     timer = 0;
   }

@@ -14,9 +14,6 @@ public class AsparagusGenerator : MonoBehaviour {
   private float asparaTimer;
   private int asparaLimiter;
   
-  public AsparagusGenerator(){
-  }
-  
   public void Start() {
     asparaTimer = 0;
     asparaLimiter = 0;
