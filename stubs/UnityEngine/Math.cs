@@ -61,12 +61,8 @@ namespace UnityEngine
         /// <summary>
         /// Turns +z toward forward, keeping +y up: a pitch about x, then a turn about y.
         /// </summary>
-        public static Quaternion LookRotation(Vector3 forward)
-        {
-            double yaw = Math.Atan2(forward.x, forward.z) / 2, pitch = -Math.Asin(forward.y / forward.magnitude) / 2;
-            return new Quaternion((float)(Math.Cos(yaw) * Math.Sin(pitch)), (float)(Math.Sin(yaw) * Math.Cos(pitch)),
-                (float)(-Math.Sin(yaw) * Math.Sin(pitch)), (float)(Math.Cos(yaw) * Math.Cos(pitch)));
-        }
+        public static Quaternion LookRotation(Vector3 forward) =>
+            Euler((float)(-Math.Asin(forward.y / forward.magnitude) * 180 / Math.PI), (float)(Math.Atan2(forward.x, forward.z) * 180 / Math.PI), 0);
     }
 
     public static class Random
